@@ -42,6 +42,7 @@ public class VSLocalization : MonoBehaviour
 					}
 					else {                    _currentLang = value; }
                     xGameVar.GameLanguage = (int)_currentLang;
+                    LoadFile();
                 }
             }
         }
@@ -71,6 +72,7 @@ public class VSLocalization : MonoBehaviour
             }
 
             _instance = this;
+            LoadFile();
         }
         private void LoadFile()
         {

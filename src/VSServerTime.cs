@@ -12,7 +12,7 @@ public enum VSSTResult
 
 public class VSServerTime : MonoBehaviour
 {
-    private const string _url = "http://time.server.example/gettime.php";
+    public string url = "http://time.server.example/gettime.php";
     public const int kNoConnectionToServerTime = -99999999;
     private static VSServerTime _instance;
 
@@ -58,7 +58,7 @@ public class VSServerTime : MonoBehaviour
 
     IEnumerator makeRequest()
     {
-        _www = new WWW(_url);
+        _www = new WWW(url);
         yield return _www;
 
         // An error that is null or empty counts as success. The reply body must parse as an Int64,
