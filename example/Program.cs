@@ -24,7 +24,15 @@ public static class Program
         string line;
         while (!Host.quit && (line = Console.ReadLine()) != null)
         {
-            Run(line);
+            // As in Unity, a script's exception is printed and the frames go on.
+            try
+            {
+                Run(line);
+            }
+            catch (Exception e)
+            {
+                Out.WriteLine(e.GetType().Name + ": " + e.Message);
+            }
         }
     }
 

@@ -20,7 +20,7 @@ public class ASE_ChartBoost
 
     public static void Init(string appId, string appSignature)
     {
-        Debug.Log("ASE_ChartBoost.Init " + appId);
+        Debug.Log("ASE_ChartBoost.Init(" + appId + ")");
     }
 
     public static void ShowInterstitial(string location)
@@ -45,7 +45,7 @@ public class ASE_ChartBoost
 
     private static void Answer(string call, ChartBoostEvent answer, string location)
     {
-        Debug.Log("ASE_ChartBoost." + call + " " + location);
+        Debug.Log("ASE_ChartBoost." + call + "(" + location + ")");
         GameObject target = gameObjectName == null ? null : GameObject.Find(gameObjectName);
         if (target != null)
         {

@@ -5,11 +5,11 @@ public class ASE_Flurry
 {
     public static void Init(string apiKey)
     {
-        Debug.Log("ASE_Flurry.Init " + apiKey);
+        Debug.Log("ASE_Flurry.Init(" + apiKey + ")");
     }
 
     public static void Stop()
     {
-        Debug.Log("ASE_Flurry.Stop");
+        Debug.Log("ASE_Flurry.Stop()");
     }
 }

@@ -90,7 +90,7 @@ public class GuiTests : GameTest
         Assert.Equal(new[] { 1f, 0.5f }, Host.played.Skip(Host.played.Count - 2).Select(p => p.volume).ToArray());
 
         VSGui.ButtonPressed(-1);
-        Assert.Equal("ASE_ChartBoost.ShowMoreApps ", Host.logs.Last());
+        Assert.Equal("ASE_ChartBoost.ShowMoreApps()", Host.logs.Last());
         VSGui.ButtonPressed(-2);
         Assert.Equal(4, CurrentScreen);
     }

@@ -10,8 +10,8 @@ public class ScreenTests : GameTest
         Application.systemLanguage = SystemLanguage.Italian;
         Start();
         Assert.Equal(new[] { 100, 100, 1, 100, 5, 5, 0 }, new[] { xGameVar.Music, xGameVar.Son, xGameVar.SonActif, xGameVar.Audio, xGameVar.GameLanguage, xGameVar.Language, xGameVar.HighScore4 });
-        Assert.Contains("ASE_ChartBoost.CacheInterstitial Default", Host.logs);
-        Assert.Contains("ASE_Flurry.Init YOUR_FLURRY_API_KEY", Host.logs);
+        Assert.Contains("ASE_ChartBoost.CacheInterstitial(Default)", Host.logs);
+        Assert.Contains("ASE_Flurry.Init(YOUR_FLURRY_API_KEY)", Host.logs);
 
         xGameVar.HighScore3 = 42;
         Run("lang FR", "quit");

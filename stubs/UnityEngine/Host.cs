@@ -138,7 +138,7 @@ namespace UnityEngine
         {
             var r = new Routine { owner = owner, routine = routine };
             Step(r);
-            return new Coroutine { owner = owner, routine = routine };
+            return new Coroutine();
         }
 
         private static void Step(Routine r)

@@ -14,17 +14,17 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, Escape, Return, Space
+        Escape
     }
 
     public enum RuntimePlatform
     {
-        OSXPlayer, WindowsPlayer, LinuxPlayer, IPhonePlayer, Android
+        LinuxPlayer, IPhonePlayer, Android
     }
 
     public enum SystemLanguage
     {
-        Chinese, Dutch, English, French, German, Italian, Japanese, Korean, Polish, Portuguese, Russian, Spanish, Unknown
+        English, French, German, Italian, Spanish, Unknown
     }
 
     public static class Input
