@@ -37,6 +37,7 @@ public class VSGui : MonoBehaviour
     private bool _hoverAButton;
     public bool inAlertView;
     private bool _highlight;
+    private Texture2D _quadTexture;
     public Matrix4x4 originalGuiMatrix;
 
     public static VSGui instance
@@ -111,10 +112,10 @@ public class VSGui : MonoBehaviour
     {
         GUI.matrix = Matrix4x4.TRS(new Vector3(VSAnimation.instance.ratioW, VSAnimation.instance.ratioW), Quaternion.identity,
             new Vector3(VSAnimation.instance.ratioW, VSAnimation.instance.ratioW, 1));
-        Texture2D texture = new Texture2D(1, 1);
-        texture.SetPixel(0, 0, color);
-        texture.Apply();
-        GUI.skin.box.normal.background = texture;
+        if (_quadTexture == null) _quadTexture = new Texture2D(1, 1);
+        _quadTexture.SetPixel(0, 0, color);
+        _quadTexture.Apply();
+        GUI.skin.box.normal.background = _quadTexture;
         GUI.Box(position, GUIContent.none);
     }
 

@@ -75,6 +75,7 @@ public class VSServerTime : MonoBehaviour
         {
             initCallback(VSSTResult.VSSTResultFailure, kNoConnectionToServerTime);
         }
+        _www.Dispose();
     }
 
     public void updateTime()

@@ -130,5 +130,9 @@ public class GuiTests : GameTest
         VSGui.instance.DrawQuad(new Rect(1, 2, 3, 4), new Color(0, 1, 0));
         Assert.Equal("Box", Host.gui.Last().kind);
         Assert.Equal(new Color(0, 1, 0), GUI.skin.box.normal.background.GetPixel(0, 0));
+        var texture = GUI.skin.box.normal.background;
+        VSGui.instance.DrawQuad(new Rect(1, 2, 3, 4), new Color(1, 0, 0));
+        Assert.Same(texture, GUI.skin.box.normal.background);
+        Assert.Equal(new Color(1, 0, 0), texture.GetPixel(0, 0));
     }
 }

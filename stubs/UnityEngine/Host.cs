@@ -141,9 +141,23 @@ namespace UnityEngine
             return new Coroutine();
         }
 
+        /// <summary>As the engine does, a script's exception is logged and the frame goes on.</summary>
+        internal static void Fault(Exception e)
+        {
+            Debug.Log(e.GetType().Name + ": " + e.Message);
+        }
+
         private static void Step(Routine r)
         {
-            if (!r.owner || !r.routine.MoveNext()) return;
+            try
+            {
+                if (!r.owner || !r.routine.MoveNext()) return;
+            }
+            catch (Exception e)
+            {
+                Fault(e);
+                return;
+            }
             r.endOfFrame = r.routine.Current is WaitForEndOfFrame;
             r.frame = frameCount;
             routines.Add(r);

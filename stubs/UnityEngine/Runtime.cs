@@ -162,7 +162,7 @@ namespace UnityEngine
     }
 
     /// <summary>An HTTP GET that runs while the frames go on; a coroutine that yields it waits until it is done.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         private readonly Task<string> task;
@@ -184,6 +184,11 @@ namespace UnityEngine
         public bool isDone { get { return task.IsCompleted; } }
         public string error { get { return task.IsFaulted ? task.Exception.GetBaseException().Message : null; } }
         public string text { get { return task.Status == TaskStatus.RanToCompletion ? task.Result : ""; } }
+
+        /// <summary>The answer is read whole by then, so nothing is left to release.</summary>
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>Empty component type that VSGui holds an array of.</summary>
