@@ -138,20 +138,20 @@ public class AssetsPipeline : MonoBehaviour
 		
 			// Every count in this file is a highest index, not a length, so each array gets
 			// count+1 slots; a stored 0 means one entry.
-			int start = br.ReadInt16();
+			int lastAnim = br.ReadInt16();
 			
-			animInfo = new _Info[start+1][][];
-			for(int i = 0; i <= start; i++)
+			animInfo = new _Info[lastAnim+1][][];
+			for(int i = 0; i <= lastAnim; i++)
 			{
-				short index = br.ReadInt16();
-				short frames = br.ReadInt16();
+				short lastLayer = br.ReadInt16();
+				short lastFrame = br.ReadInt16();
 				
 				// One frame count per outer entry is shared by all its inner entries.
-				animInfo[i] = new _Info[index+1][];
-				for(int j = 0; j <= index; j++)
+				animInfo[i] = new _Info[lastLayer+1][];
+				for(int j = 0; j <= lastLayer; j++)
 				{
-					animInfo[i][j] = new _Info[frames+1];
-					for(int k = 0; k <= frames; k++)
+					animInfo[i][j] = new _Info[lastFrame+1];
+					for(int k = 0; k <= lastFrame; k++)
 					{
 						
 						// Each frame record is 34 bytes, read in this exact field order and width;
