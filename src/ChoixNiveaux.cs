@@ -295,17 +295,17 @@ public class ChoixNiveaux : MonoBehaviour
         
         VSGui.instance.ButtonWithAction(buttons[0], true);
 
-        // The index a serves three purposes in each block: the button slot, the GameActive value
+        // The tile index serves three purposes in each block: the button slot, the GameActive value
         // and, for tiles 1 to 3, the GameType value.
-        int a = 1;
-        if (VSGui.instance.Button(buttons[a], true))
+        int tile = 1;
+        if (VSGui.instance.Button(buttons[tile], true))
         {
             // The first tap on a tile only selects it. A tap on the tile already active falls
             // through to the else branch and starts scene 7.
-            if (xGameVar.GameActive != a)
+            if (xGameVar.GameActive != tile)
             {
-                xGameVar.GameType = a;
-                xGameVar.GameActive = a;
+                xGameVar.GameType = tile;
+                xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
                 if (xGameVar.Language == 0)
                 {
@@ -364,13 +364,13 @@ public class ChoixNiveaux : MonoBehaviour
             else {ScenesManager.instance.currentScene = 7;}
         }
 
-        a = 2;
-        if (VSGui.instance.Button(buttons[a], true))
+        tile = 2;
+        if (VSGui.instance.Button(buttons[tile], true))
         {
-            if (xGameVar.GameActive != a)
+            if (xGameVar.GameActive != tile)
             {
-                xGameVar.GameType = a;
-                xGameVar.GameActive = a;
+                xGameVar.GameType = tile;
+                xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
                 if (xGameVar.Language == 0)
                 {
@@ -425,13 +425,13 @@ public class ChoixNiveaux : MonoBehaviour
             else {ScenesManager.instance.currentScene = 7;}
         }
 
-        a = 3;
-        if (VSGui.instance.Button(buttons[a], true))
+        tile = 3;
+        if (VSGui.instance.Button(buttons[tile], true))
         {
-            if (xGameVar.GameActive != a)
+            if (xGameVar.GameActive != tile)
             {
-                xGameVar.GameType = a;
-                xGameVar.GameActive = a;
+                xGameVar.GameType = tile;
+                xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
                 if (xGameVar.Language == 0)
                 {
@@ -486,16 +486,16 @@ public class ChoixNiveaux : MonoBehaviour
             else {ScenesManager.instance.currentScene = 7;}
         }
 
-        a = 4;
-        if (VSGui.instance.Button(buttons[a], true))
+        tile = 4;
+        if (VSGui.instance.Button(buttons[tile], true))
         {
-            if (xGameVar.GameActive != a)
+            if (xGameVar.GameActive != tile)
             {
                 // Tile 4 sets GameType to 0, unlike tiles 1 to 3, which set GameType to their own
                 // index. GameActive still becomes 4, so the highlight and the second-tap check
                 // work the same as for the other tiles.
                 xGameVar.GameType = 0;
-                xGameVar.GameActive = a;
+                xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
                 if (xGameVar.Language == 0)
                 {
