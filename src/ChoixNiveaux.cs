@@ -52,27 +52,27 @@ public class ChoixNiveaux : MonoBehaviour
 
         // Each language 0 to 5 plays its own spoken prompt. Any other Language value plays no
         // prompt at all.
-        if (xGameVar.Language == 0)
+        if (xGameVar.Language == (int)LANGUAGE.EN)
         {
             VSAudio.instance.NorriliaPlaySound(53, 160f, 240f, xGameVar.Son);
         }
-        if (xGameVar.Language == 1)
+        if (xGameVar.Language == (int)LANGUAGE.FR)
         {
             VSAudio.instance.NorriliaPlaySound(3, 160f, 240f, xGameVar.Son);
         }
-        if (xGameVar.Language == 2)
+        if (xGameVar.Language == (int)LANGUAGE.DE)
         {
             VSAudio.instance.NorriliaPlaySound(73, 160f, 240f, xGameVar.Son);
         }
-        if (xGameVar.Language == 3)
+        if (xGameVar.Language == (int)LANGUAGE.ES)
         {
             VSAudio.instance.NorriliaPlaySound(87, 160f, 240f, xGameVar.Son);
         }
-        if (xGameVar.Language == 4)
+        if (xGameVar.Language == (int)LANGUAGE.PL)
         {
             VSAudio.instance.NorriliaPlaySound(101, 160f, 240f, xGameVar.Son);
         }
-        if (xGameVar.Language == 5)
+        if (xGameVar.Language == (int)LANGUAGE.IT)
         {
             VSAudio.instance.NorriliaPlaySound(115, 160f, 240f, xGameVar.Son);
         }
@@ -109,52 +109,52 @@ public class ChoixNiveaux : MonoBehaviour
         VSAnimation.instance.NorriliaAnimation(4, -276f, -14f, 0f, false, false, 136, 0, 10, animInfo, sprites);
         // Only one of the six language branches runs per frame. If Language is outside 0 to 5, the
         // title in slot 11 and the button label in slot 12 are not drawn.
-        if (xGameVar.Language == 0)
+        if (xGameVar.Language == (int)LANGUAGE.EN)
         {
             VSAnimation.instance.NorriliaAnimation(244, 11f, 15f, 0f, false, false, 255, 0, 11, animInfo, sprites);
         }
-        if (xGameVar.Language == 1)
+        if (xGameVar.Language == (int)LANGUAGE.FR)
         {
             VSAnimation.instance.NorriliaAnimation(243, 11f, 15f, 0f, false, false, 255, 0, 11, animInfo, sprites);
         }
-        if (xGameVar.Language == 2)
+        if (xGameVar.Language == (int)LANGUAGE.DE)
         {
             VSAnimation.instance.NorriliaAnimation(245, 11f, 15f, 0f, false, false, 255, 0, 11, animInfo, sprites);
         }
-        if (xGameVar.Language == 3)
+        if (xGameVar.Language == (int)LANGUAGE.ES)
         {
             VSAnimation.instance.NorriliaAnimation(246, 11f, 15f, 0f, false, false, 255, 0, 11, animInfo, sprites);
         }
-        if (xGameVar.Language == 4)
+        if (xGameVar.Language == (int)LANGUAGE.PL)
         {
             VSAnimation.instance.NorriliaAnimation(247, 11f, 15f, 0f, false, false, 255, 0, 11, animInfo, sprites);
         }
-        if (xGameVar.Language == 5)
+        if (xGameVar.Language == (int)LANGUAGE.IT)
         {
             VSAnimation.instance.NorriliaAnimation(410, 11f, 15f, 0f, false, false, 255, 0, 11, animInfo, sprites);
         }
         
-        if (xGameVar.Language == 0)
+        if (xGameVar.Language == (int)LANGUAGE.EN)
         {
             VSAnimation.instance.NorriliaAnimation(234, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
         }
-        if (xGameVar.Language == 1)
+        if (xGameVar.Language == (int)LANGUAGE.FR)
         {
             VSAnimation.instance.NorriliaAnimation(233, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
         }
-        if (xGameVar.Language == 2)
+        if (xGameVar.Language == (int)LANGUAGE.DE)
         {
             VSAnimation.instance.NorriliaAnimation(235, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
         }
-        if (xGameVar.Language == 3)
+        if (xGameVar.Language == (int)LANGUAGE.ES)
         {
             VSAnimation.instance.NorriliaAnimation(236, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
         }
-        if (xGameVar.Language == 4)
+        if (xGameVar.Language == (int)LANGUAGE.PL)
         {
             VSAnimation.instance.NorriliaAnimation(237, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
         }
-        if (xGameVar.Language == 5)
+        if (xGameVar.Language == (int)LANGUAGE.IT)
         {
             VSAnimation.instance.NorriliaAnimation(363, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
         }
@@ -166,108 +166,108 @@ public class ChoixNiveaux : MonoBehaviour
         // slot 200 because only one tile can be active at a time.
         if (xGameVar.GameActive == 1)
         {
-            if (xGameVar.Language == 0)
+            if (xGameVar.Language == (int)LANGUAGE.EN)
             {
                 VSAnimation.instance.NorriliaAnimation(172, 165f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 1)
+            if (xGameVar.Language == (int)LANGUAGE.FR)
             {
                 VSAnimation.instance.NorriliaAnimation(73, 165f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 2)
+            if (xGameVar.Language == (int)LANGUAGE.DE)
             {
                 VSAnimation.instance.NorriliaAnimation(334, 165f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 3)
+            if (xGameVar.Language == (int)LANGUAGE.ES)
             {
                 VSAnimation.instance.NorriliaAnimation(335, 165f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 4)
+            if (xGameVar.Language == (int)LANGUAGE.PL)
             {
                 VSAnimation.instance.NorriliaAnimation(336, 165f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 5)
+            if (xGameVar.Language == (int)LANGUAGE.IT)
             {
                 VSAnimation.instance.NorriliaAnimation(360, 165f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
         }
         if (xGameVar.GameActive == 2)
         {
-            if (xGameVar.Language == 0)
+            if (xGameVar.Language == (int)LANGUAGE.EN)
             {
                 VSAnimation.instance.NorriliaAnimation(172, 350f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 1)
+            if (xGameVar.Language == (int)LANGUAGE.FR)
             {
                 VSAnimation.instance.NorriliaAnimation(73, 350f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 2)
+            if (xGameVar.Language == (int)LANGUAGE.DE)
             {
                 VSAnimation.instance.NorriliaAnimation(334, 350f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 3)
+            if (xGameVar.Language == (int)LANGUAGE.ES)
             {
                 VSAnimation.instance.NorriliaAnimation(335, 350f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 4)
+            if (xGameVar.Language == (int)LANGUAGE.PL)
             {
                 VSAnimation.instance.NorriliaAnimation(336, 350f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 5)
+            if (xGameVar.Language == (int)LANGUAGE.IT)
             {
                 VSAnimation.instance.NorriliaAnimation(360, 350f, 87f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
         }
         if (xGameVar.GameActive == 3)
         {
-            if (xGameVar.Language == 0)
+            if (xGameVar.Language == (int)LANGUAGE.EN)
             {
                 VSAnimation.instance.NorriliaAnimation(172, 165f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 1)
+            if (xGameVar.Language == (int)LANGUAGE.FR)
             {
                 VSAnimation.instance.NorriliaAnimation(73, 165f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 2)
+            if (xGameVar.Language == (int)LANGUAGE.DE)
             {
                 VSAnimation.instance.NorriliaAnimation(334, 165f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 3)
+            if (xGameVar.Language == (int)LANGUAGE.ES)
             {
                 VSAnimation.instance.NorriliaAnimation(335, 165f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 4)
+            if (xGameVar.Language == (int)LANGUAGE.PL)
             {
                 VSAnimation.instance.NorriliaAnimation(336, 165f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 5)
+            if (xGameVar.Language == (int)LANGUAGE.IT)
             {
                 VSAnimation.instance.NorriliaAnimation(360, 165f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
         }
         if (xGameVar.GameActive == 4)
         {
-            if (xGameVar.Language == 0)
+            if (xGameVar.Language == (int)LANGUAGE.EN)
             {
                 VSAnimation.instance.NorriliaAnimation(172, 350f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 1)
+            if (xGameVar.Language == (int)LANGUAGE.FR)
             {
                 VSAnimation.instance.NorriliaAnimation(73, 350f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 2)
+            if (xGameVar.Language == (int)LANGUAGE.DE)
             {
                 VSAnimation.instance.NorriliaAnimation(334, 350f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 3)
+            if (xGameVar.Language == (int)LANGUAGE.ES)
             {
                 VSAnimation.instance.NorriliaAnimation(335, 350f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 4)
+            if (xGameVar.Language == (int)LANGUAGE.PL)
             {
                 VSAnimation.instance.NorriliaAnimation(336, 350f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
-            if (xGameVar.Language == 5)
+            if (xGameVar.Language == (int)LANGUAGE.IT)
             {
                 VSAnimation.instance.NorriliaAnimation(360, 350f, 203f, 0f, false, false, 255, 0, 200, animInfo, sprites);
             }
@@ -307,27 +307,27 @@ public class ChoixNiveaux : MonoBehaviour
                 xGameVar.GameType = tile;
                 xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     TextVoice = 223;
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     TextVoice = 63;
                 }
-                if (xGameVar.Language== 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     TextVoice = 285;
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     TextVoice = 296;
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     TextVoice = 307;
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     TextVoice = 392;
                 }
@@ -336,27 +336,27 @@ public class ChoixNiveaux : MonoBehaviour
                 TextVoiceCount = 0;
                 // The spoken-prompt ids for one tile step by 2 in most languages from the previous
                 // tile, for example 4, 6, 8, 10 for language 1.
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     VSAudio.instance.NorriliaPlaySound(54, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     VSAudio.instance.NorriliaPlaySound(4, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     VSAudio.instance.NorriliaPlaySound(74, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     VSAudio.instance.NorriliaPlaySound(88, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     VSAudio.instance.NorriliaPlaySound(102, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     VSAudio.instance.NorriliaPlaySound(116, 160f, 240f, xGameVar.Son);
                 }
@@ -372,52 +372,52 @@ public class ChoixNiveaux : MonoBehaviour
                 xGameVar.GameType = tile;
                 xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     TextVoice = 224;
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     TextVoice = 65;
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     TextVoice = 287;
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     TextVoice = 298;
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     TextVoice = 309;
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     TextVoice = 394;
                 }
                 TextVoiceCount = 0;
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     VSAudio.instance.NorriliaPlaySound(56, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     VSAudio.instance.NorriliaPlaySound(6, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     VSAudio.instance.NorriliaPlaySound(76, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     VSAudio.instance.NorriliaPlaySound(90, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     VSAudio.instance.NorriliaPlaySound(104, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     VSAudio.instance.NorriliaPlaySound(118, 160f, 240f, xGameVar.Son);
                 }
@@ -433,52 +433,52 @@ public class ChoixNiveaux : MonoBehaviour
                 xGameVar.GameType = tile;
                 xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     TextVoice = 225;
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     TextVoice = 67;
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     TextVoice = 289;
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     TextVoice = 300;
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     TextVoice = 311;
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     TextVoice = 396;
                 }
                 TextVoiceCount = 0;
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     VSAudio.instance.NorriliaPlaySound(58, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     VSAudio.instance.NorriliaPlaySound(8, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     VSAudio.instance.NorriliaPlaySound(78, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     VSAudio.instance.NorriliaPlaySound(92, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     VSAudio.instance.NorriliaPlaySound(106, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     VSAudio.instance.NorriliaPlaySound(120, 160f, 240f, xGameVar.Son);
                 }
@@ -497,52 +497,52 @@ public class ChoixNiveaux : MonoBehaviour
                 xGameVar.GameType = 0;
                 xGameVar.GameActive = tile;
                 VSAnimation.instance.SetAnimControlTab(13, 0);
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     TextVoice = 226;
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     TextVoice = 69;
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     TextVoice = 291;
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     TextVoice = 302;
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     TextVoice = 313;
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     TextVoice = 398;
                 }
                 TextVoiceCount = 0;
-                if (xGameVar.Language == 0)
+                if (xGameVar.Language == (int)LANGUAGE.EN)
                 {
                     VSAudio.instance.NorriliaPlaySound(60, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 1)
+                if (xGameVar.Language == (int)LANGUAGE.FR)
                 {
                     VSAudio.instance.NorriliaPlaySound(10, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 2)
+                if (xGameVar.Language == (int)LANGUAGE.DE)
                 {
                     VSAudio.instance.NorriliaPlaySound(80, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 3)
+                if (xGameVar.Language == (int)LANGUAGE.ES)
                 {
                     VSAudio.instance.NorriliaPlaySound(94, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 4)
+                if (xGameVar.Language == (int)LANGUAGE.PL)
                 {
                     VSAudio.instance.NorriliaPlaySound(108, 160f, 240f, xGameVar.Son);
                 }
-                if (xGameVar.Language == 5)
+                if (xGameVar.Language == (int)LANGUAGE.IT)
                 {
                     VSAudio.instance.NorriliaPlaySound(122, 160f, 240f, xGameVar.Son);
                 }

@@ -33,23 +33,23 @@ public class Credits : MonoBehaviour
 		VSAnimation.instance.NorriliaAnimation(7, -47f, -73f, 0f, false, false, 255, 0, 6, animInfo, sprites);
 		
 		// Language 0 uses credits sprite 82. All other languages share sprite 81.
-		if (xGameVar.Language== 0) {
+		if (xGameVar.Language == (int)LANGUAGE.EN) {
 			// The credits are drawn in slot 11, and the title below also uses slot 11.
 			VSAnimation.instance.NorriliaAnimation(82, 146f, creditscroll, 0f, false, false, 255, 0, 11, animInfo, sprites);
 		}
-		if (xGameVar.Language== 1) {
+		if (xGameVar.Language == (int)LANGUAGE.FR) {
 			VSAnimation.instance.NorriliaAnimation(81, 146f, creditscroll, 0f, false, false, 255, 0, 11, animInfo, sprites);
 		}
-		if (xGameVar.Language== 2) {
+		if (xGameVar.Language == (int)LANGUAGE.DE) {
 			VSAnimation.instance.NorriliaAnimation(81, 146f, creditscroll, 0f, false, false, 255, 0, 11, animInfo, sprites);
 		}
-		if (xGameVar.Language== 3) {
+		if (xGameVar.Language == (int)LANGUAGE.ES) {
 			VSAnimation.instance.NorriliaAnimation(81, 146f, creditscroll, 0f, false, false, 255, 0, 11, animInfo, sprites);
 		}
-		if (xGameVar.Language== 4) {
+		if (xGameVar.Language == (int)LANGUAGE.PL) {
 			VSAnimation.instance.NorriliaAnimation(81, 146f, creditscroll, 0f, false, false, 255, 0, 11, animInfo, sprites);
 		}
-		if (xGameVar.Language== 5) {
+		if (xGameVar.Language == (int)LANGUAGE.IT) {
 			VSAnimation.instance.NorriliaAnimation(81, 146f, creditscroll, 0f, false, false, 255, 0, 11, animInfo, sprites);
 		}
 		
@@ -59,27 +59,27 @@ public class Credits : MonoBehaviour
 		// This is sprite 11 again, flipped with the second flag and placed in slot 54. It is a
 		// separate slot from the unflipped copy in slot 8.
 		VSAnimation.instance.NorriliaAnimation(11, -47f, 328f, 0f, false, true, 255, 0, 54, animInfo, sprites);
-		if (xGameVar.Language== 0) {
+		if (xGameVar.Language == (int)LANGUAGE.EN) {
 			VSAnimation.instance.NorriliaAnimation(239, 6f, 11f, 0f, false, false, 255, 0, 11, animInfo, sprites);
 			VSAnimation.instance.NorriliaAnimation(234, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
 		}
-		if (xGameVar.Language== 1) {
+		if (xGameVar.Language == (int)LANGUAGE.FR) {
 			VSAnimation.instance.NorriliaAnimation(238, 6f, 11f, 0f, false, false, 255, 0, 11, animInfo, sprites);
 			VSAnimation.instance.NorriliaAnimation(233, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
 		}
-		if (xGameVar.Language== 2) {
+		if (xGameVar.Language == (int)LANGUAGE.DE) {
 			VSAnimation.instance.NorriliaAnimation(349, 6f, 11f, 0f, false, false, 255, 0, 11, animInfo, sprites);
 			VSAnimation.instance.NorriliaAnimation(235, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
 		}
-		if (xGameVar.Language== 3) {
+		if (xGameVar.Language == (int)LANGUAGE.ES) {
 			VSAnimation.instance.NorriliaAnimation(241, 6f, 11f, 0f, false, false, 255, 0, 11, animInfo, sprites);
 			VSAnimation.instance.NorriliaAnimation(236, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
 		}
-		if (xGameVar.Language== 4) {
+		if (xGameVar.Language == (int)LANGUAGE.PL) {
 			VSAnimation.instance.NorriliaAnimation(242, 6f, 11f, 0f, false, false, 255, 0, 11, animInfo, sprites);
 			VSAnimation.instance.NorriliaAnimation(237, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
 		}
-		if (xGameVar.Language== 5) {
+		if (xGameVar.Language == (int)LANGUAGE.IT) {
 			VSAnimation.instance.NorriliaAnimation(411, 6f, 11f, 0f, false, false, 255, 0, 11, animInfo, sprites);
 			VSAnimation.instance.NorriliaAnimation(363, 367f, 262f, 0f, false, false, 255, 0, 12, animInfo, sprites);
 		}

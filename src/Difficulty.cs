@@ -33,27 +33,27 @@ public class Difficulty : MonoBehaviour
 
         VSAnimation.instance.NorriliaAnimation(151, 0, 0, 0, false, false, 255, 0, 1, animInfo, sprites);
 
-        if (xGameVar.Language == 0)
+        if (xGameVar.Language == (int)LANGUAGE.EN)
         {
             VSAnimation.instance.NorriliaAnimation(173, 0, 0, 0, false, false, 255, 0, 2, animInfo, sprites);
         }
-        if (xGameVar.Language == 1)
+        if (xGameVar.Language == (int)LANGUAGE.FR)
         {
             VSAnimation.instance.NorriliaAnimation(152, 0, 0, 0, false, false, 255, 0, 2, animInfo, sprites);
         }
-        if (xGameVar.Language == 2)
+        if (xGameVar.Language == (int)LANGUAGE.DE)
         {
             VSAnimation.instance.NorriliaAnimation(330, 0, 0, 0, false, false, 255, 0, 2, animInfo, sprites);
         }
-        if (xGameVar.Language == 3)
+        if (xGameVar.Language == (int)LANGUAGE.ES)
         {
             VSAnimation.instance.NorriliaAnimation(331, 0, 0, 0, false, false, 255, 0, 2, animInfo, sprites);
         }
-        if (xGameVar.Language == 4)
+        if (xGameVar.Language == (int)LANGUAGE.PL)
         {
             VSAnimation.instance.NorriliaAnimation(332, 0, 0, 0, false, false, 255, 0, 2, animInfo, sprites);
         }
-        if (xGameVar.Language == 5)
+        if (xGameVar.Language == (int)LANGUAGE.IT)
         {
             VSAnimation.instance.NorriliaAnimation(361, 0, 0, 0, false, false, 255, 0, 2, animInfo, sprites);
         }

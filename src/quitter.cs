@@ -18,17 +18,17 @@ public class quitter : MonoBehaviour
             GameObject tmpObjLang = GameObject.Find(gobj);
             EasyFontTextMesh tmpTxtfr = (EasyFontTextMesh)tmpObjLang.GetComponent(typeof(EasyFontTextMesh));
 
-            if (xGameVar.Language == 1)
+            if (xGameVar.Language == (int)LANGUAGE.FR)
                 tmpTxtfr.Text = fr;
 
-            if (xGameVar.Language == 0)
+            if (xGameVar.Language == (int)LANGUAGE.EN)
                 tmpTxtfr.Text = en;
 
-            if (xGameVar.Language == 2)
+            if (xGameVar.Language == (int)LANGUAGE.DE)
                 tmpTxtfr.Text = de;
-            if (xGameVar.Language == 3)
+            if (xGameVar.Language == (int)LANGUAGE.ES)
                     tmpTxtfr.Text = es;
-            if (xGameVar.Language == 5)
+            if (xGameVar.Language == (int)LANGUAGE.IT)
                 tmpTxtfr.Text = it;
 
             
