@@ -16,20 +16,20 @@ public class quitter : MonoBehaviour
         if (GameObject.Find(gobj) != null)
         {
             GameObject tmpObjLang = GameObject.Find(gobj);
-            EasyFontTextMesh tmpTxtfr = (EasyFontTextMesh)tmpObjLang.GetComponent(typeof(EasyFontTextMesh));
+            EasyFontTextMesh textMesh = (EasyFontTextMesh)tmpObjLang.GetComponent(typeof(EasyFontTextMesh));
 
             if (xGameVar.Language == (int)LANGUAGE.FR)
-                tmpTxtfr.Text = fr;
+                textMesh.Text = fr;
 
             if (xGameVar.Language == (int)LANGUAGE.EN)
-                tmpTxtfr.Text = en;
+                textMesh.Text = en;
 
             if (xGameVar.Language == (int)LANGUAGE.DE)
-                tmpTxtfr.Text = de;
+                textMesh.Text = de;
             if (xGameVar.Language == (int)LANGUAGE.ES)
-                    tmpTxtfr.Text = es;
+                textMesh.Text = es;
             if (xGameVar.Language == (int)LANGUAGE.IT)
-                tmpTxtfr.Text = it;
+                textMesh.Text = it;
 
             
             
