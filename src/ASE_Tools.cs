@@ -40,7 +40,7 @@ public class ASE_Tools
     }
     static public string GetDataMessage(string sData)
     {
-        if (string.IsNullOrEmpty(sData) || sData.Length < 1)
+        if (string.IsNullOrEmpty(sData))
             return string.Empty;
         // Everything after the first character.
         return sData.Substring(1);

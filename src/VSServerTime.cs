@@ -63,7 +63,7 @@ public class VSServerTime : MonoBehaviour
 
         // An error that is null or empty counts as success. The reply body must parse as an Int64,
         // or the conversion throws.
-        if (_www.error == null || (_www.error != null &&_www.error.Length == 0))
+        if (string.IsNullOrEmpty(_www.error))
         {
             _timeServer = Convert.ToInt64(_www.text);
             initCallback(VSSTResult.VSSTResultSuccess, _timeServer);
@@ -87,9 +87,8 @@ public class VSServerTime : MonoBehaviour
     // tools
     public static string intTimeToString(long time)
     {
-        long time2 = time;
-        long heure = time2 / (60 * 60);
-        time2 = time - (heure * (60 * 60));
+        long heure = time / (60 * 60);
+        long time2 = time - (heure * (60 * 60));
         long min = time2 / (60);
         time2 = time2 - (min * (60));
         long sec = time2;
